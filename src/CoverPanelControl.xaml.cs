@@ -59,12 +59,12 @@ namespace CoverPanel
                             if (MouseOn == 1)
                             {
                                 CanvasPlay ad = new CanvasPlay();
-                                ad.Left_2_1(canLeft, imgLeft);
+                                ad.CloseLeft(canLeft, imgLeft);
                             }
                             else
                             {
                                 CanvasPlay ad = new CanvasPlay();
-                                ad.Right_2_1(canRight, imgRight);
+                                ad.OpenRight(canRight, imgRight);
                             }
                         }
                         break;
@@ -75,12 +75,12 @@ namespace CoverPanel
                             if (MouseOn == 1)
                             {
                                 CanvasPlay ad = new CanvasPlay();
-                                ad.Left_1_2(canLeft, imgLeft);
+                                ad.OpenLeft(canLeft, imgLeft);
                             }
                             else
                             {
                                 CanvasPlay ad = new CanvasPlay();
-                                ad.Right_1_2(canRight, imgRight);
+                                ad.CloseRight(canRight, imgRight);
                             }
                           
                         }
@@ -138,7 +138,7 @@ namespace CoverPanel
         /// <summary>
         /// Closes the panel: Width goes from the image's Width to 0 while Opacity goes from 1 to 0.
         /// </summary>
-        public void Left_2_1(Canvas cn, Image im)
+        public void CloseLeft(Canvas cn, Image im)
         {
 
             Storyboard storyboard = new Storyboard();
@@ -160,7 +160,7 @@ namespace CoverPanel
         /// <summary>
         /// Opens the panel: Width goes from 0 to the image's Width while Opacity goes from 0 to 1.
         /// </summary>
-        public void Left_1_2(Canvas cn, Image im)
+        public void OpenLeft(Canvas cn, Image im)
         {
             Storyboard storyboard = new Storyboard();
             DoubleAnimation growAnimation = new DoubleAnimation(0, im.Width, new Duration(TimeSpan.FromMilliseconds(1000)));
@@ -178,9 +178,9 @@ namespace CoverPanel
             storyboard.Begin();
         }
         /// <summary>
-        /// Closes the right panel the same way Left_2_1 closes the left one.
+        /// Closes the right panel the same way CloseLeft closes the left one.
         /// </summary>
-        public void Right_1_2(Canvas cn, Image im)
+        public void CloseRight(Canvas cn, Image im)
         {
             Storyboard storyboard = new Storyboard();
             DoubleAnimation growAnimation = new DoubleAnimation(im.Width, 0, new Duration(TimeSpan.FromMilliseconds(1000)));
@@ -202,9 +202,9 @@ namespace CoverPanel
             storyboard.Begin();
         }
         /// <summary>
-        /// Opens the right panel the same way Left_1_2 opens the left one.
+        /// Opens the right panel the same way OpenLeft opens the left one.
         /// </summary>
-        public void Right_2_1(Canvas cn, Image im)
+        public void OpenRight(Canvas cn, Image im)
         {
             Storyboard storyboard = new Storyboard();
             DoubleAnimation growAnimation = new DoubleAnimation(0, im.Width, new Duration(TimeSpan.FromMilliseconds(1000)));
