@@ -33,14 +33,14 @@ namespace CoverPanel
             PaintBackGround();
 
             // The handler is attached here in code rather than in the XAML.
-            inkLeft.Gesture += new InkCanvasGestureEventHandler(inkLeft_Gesture);
+            inkCanvas.Gesture += new InkCanvasGestureEventHandler(inkCanvas_Gesture);
         }
         private void PaintBackGround()
         {
             this.Background = Brushes.Transparent;
         }
 
-        private void inkLeft_Gesture(object sender, InkCanvasGestureEventArgs e1)
+        private void inkCanvas_Gesture(object sender, InkCanvasGestureEventArgs e1)
         {
             ReadOnlyCollection<GestureRecognitionResult> gestureResult = e1.GetGestureRecognitionResults();
             // Only the top result is used, and only at Strong confidence. Weaker or empty
@@ -108,7 +108,7 @@ namespace CoverPanel
         }
         /// <summary>
         /// PreviewMouseDown runs as the pen or finger touches down, before the stroke ends and
-        /// Gesture fires, so MouseOn already names the touched half when inkLeft_Gesture reads it.
+        /// Gesture fires, so MouseOn already names the touched half when inkCanvas_Gesture reads it.
         /// </summary>
         private void inkMouseDown(object sender, MouseButtonEventArgs e)
         {
