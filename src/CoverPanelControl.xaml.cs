@@ -113,7 +113,6 @@ namespace CoverPanel
         private void inkMouseDown(object sender, MouseButtonEventArgs e)
         {
             double x_Pos = e.GetPosition(v1).X;
-            double y_Pos = e.GetPosition(v1).Y;
 
             // The x position is measured in v1's coordinates but compared with half the primary
             // screen width. Touches left of that line pick the left panel (1), all others pick the
