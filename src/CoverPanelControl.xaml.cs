@@ -112,9 +112,9 @@ namespace CoverPanel
         /// </summary>
         private void inkMouseDown(object sender, MouseButtonEventArgs e)
         {
-            double x_Pos = e.GetPosition(v1).X;
+            double x_Pos = e.GetPosition(viewBox).X;
 
-            // The x position is measured in v1's coordinates but compared with half the primary
+            // The x position is measured in viewBox's coordinates but compared with half the primary
             // screen width. Touches left of that line pick the left panel (1), all others pick the
             // right panel (2).
             if (x_Pos < SystemParameters.PrimaryScreenWidth / 2)
